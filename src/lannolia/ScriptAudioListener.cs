@@ -1,0 +1,33 @@
+using UnityEngine;
+
+namespace lannolia
+{
+	internal class ScriptAudioListener : MonoBehaviour
+	{
+		static GameObject meobj = null;
+		/// <summary>
+		/// Keeps at most one listener enabled: the previous object's listener is switched off
+		/// before the new one is switched on.
+		/// </summary>
+		public static void setObj( GameObject obj )
+		{
+			if( meobj ) ((AudioListener)meobj.GetComponent<AudioListener>()).enabled = false;
+			meobj = obj;
+			AudioListener al = meobj.GetComponent<AudioListener>();
+			al.enabled = true;
+		}
+		public static GameObject getObj()
+		{
+			return meobj;
+		}
+		public static void setSwitch( bool flag )
+		{
+			GameObject obj = meobj;
+			if( obj == null ) return;
+
+			AudioListener liAudioLsn = meobj.GetComponent<AudioListener>();
+			if( flag ) liAudioLsn.enabled = true;
+			else liAudioLsn.enabled = false;
+		}
+	}
+};
