@@ -87,8 +87,8 @@ public class PanelSystem : MonoBehaviour {
 				}
 
 				// Bot size 1 or 2 enlarges the panel by a further 30% or 40%. Any other value
-				// keeps the plain screen factor. The base is the scale read in Start, so calls to
-				// setScale are overwritten on the next size change.
+				// keeps the plain screen factor. The base is the scale read in Start or set by
+				// setScale.
 				if (save_botsize == 1) {
 					cs3.localScale = new Vector3(save_sca_x * ztsc * 1.3f, save_sca_y * ztsc * 1.3f, 1);
 				} else if (save_botsize == 2) {
@@ -141,6 +141,8 @@ public class PanelSystem : MonoBehaviour {
 	public void setScale(float size) {
 		RectTransform cs3 = GetComponent<RectTransform>();
 		cs3.localScale = new Vector3(size/100 , size/100 , 1);
+		save_sca_x = size/100;
+		save_sca_y = size/100;
 		save_width = 0;
 	}
 
@@ -228,14 +230,12 @@ public class PanelSystem : MonoBehaviour {
 		filename = ss[1];
 		mess = ss[2];
 		
-		if (position_id < 0 || 8 < position_id) {
+		if (position_id < 0 || 7 < position_id) {
 			return;
 		}
-		// Dividing by 8 makes icon 0 for ids 0 to 7 and 1 only for id 8. Id 8 then looks up
-		// "icon0_1", while ids 4 to 7 look up names like "icon4_0". setIcon splits the same id by
-		// 4, so for id 5 the two methods address different objects.
-		int icon = position_id / 8;
-		int pos =  position_id % 8;
+		// The id is split into 4 columns per row, as in setIcon. For example, id 5 becomes "icon1_1".
+		int icon = position_id / 4;
+		int pos =  position_id % 4;
 		GameObject ss2 = transform.Find("icon" + pos + "_" + icon).gameObject;
 		Sprite sp = Resources.Load(filename, typeof(Sprite)) as Sprite;
 		Image sp2 = ss2.GetComponent<Image>();
@@ -256,7 +256,7 @@ public class PanelSystem : MonoBehaviour {
 		int.TryParse(ss[1], out hp);
 		int.TryParse(ss[2], out hpmax);
 		
-		if (position_id < 0 || 8 < position_id) {
+		if (position_id < 0 || 7 < position_id) {
 			return;
 		}
 
@@ -312,11 +312,11 @@ public class PanelSystem : MonoBehaviour {
 		filename = ss[1];
 		mess = ss[2];
 		
-		if (position_id < 0 || 8 < position_id) {
+		if (position_id < 0 || 7 < position_id) {
 			return;
 		}
-		int icon = position_id / 8;
-		int pos =  position_id % 8;
+		int icon = position_id / 4;
+		int pos =  position_id % 4;
 		GameObject ss2 = transform.Find("iconm" + pos + "_" + icon).gameObject;
 		Sprite sp = Resources.Load(filename, typeof(Sprite)) as Sprite;
 		Image sp2 = ss2.GetComponent<Image>();
@@ -337,7 +337,7 @@ public class PanelSystem : MonoBehaviour {
 		int.TryParse(ss[1], out hp);
 		int.TryParse(ss[2], out hpmax);
 		
-		if (position_id < 0 || 8 < position_id) {
+		if (position_id < 0 || 7 < position_id) {
 			return;
 		}
 
@@ -376,8 +376,9 @@ public class PanelSystem : MonoBehaviour {
 		string[] ss = var.Split("_"[0]);
 		int.TryParse(ss[0], out pos);
 		int.TryParse(ss[1], out icon);
-		// The name part "pos_icon" is encoded with 8 per row. For example, "2_1" gives 10.
-		position_id = (icon * 8) + pos;
+		// The name part "pos_icon" is encoded with 4 per row, as addIcon and setIcon split it. For
+		// example, "2_1" gives 6.
+		position_id = (icon * 4) + pos;
 		
 		lannolia.ScriptController.icon_btn = position_id;
 	}
