@@ -99,9 +99,10 @@ namespace UnityEngine {
 			axes[axisName] = value;
 		}
 
-		// Mouse0 held at x, y for the next frame.
+		// Mouse0 pressed afresh at x, y for the next frame.
 		public static void click(float x, float y) {
 			mousePosition = new Vector3(x, y, 0);
+			last.Remove("Mouse0");
 			held.Add("Mouse0");
 			oneFrame.Add("Mouse0");
 		}
