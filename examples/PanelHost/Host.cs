@@ -108,7 +108,7 @@ public class Host {
 		if (type == typeof(GameObject)) {
 			return GameObject.Find(field);
 		}
-		return Convert.ChangeType(field, type.IsByRef ? type.GetElementType() : type, CultureInfo.InvariantCulture);
+		return Convert.ChangeType(field, type, CultureInfo.InvariantCulture);
 	}
 
 	static string text(object obj) {

@@ -55,10 +55,6 @@ namespace UnityEngine {
 			return cs;
 		}
 
-		public T AddComponent<T>() where T : Component {
-			return (T)AddComponent(typeof(T));
-		}
-
 		public T GetComponent<T>() {
 			return components.OfType<T>().FirstOrDefault();
 		}

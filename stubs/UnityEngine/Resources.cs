@@ -17,7 +17,7 @@ namespace UnityEngine {
 	public static class Resources {
 		// The file Resources/<path>.<any extension> beside the program, as an asset of that type; null when there is none.
 		public static Object Load(string path, Type systemTypeInstance) {
-			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
+			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
 			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
 			if (file == null) {
 				return null;
