@@ -74,30 +74,32 @@ namespace lannolia
 			// カーソルキー判定
 			stick_ud = Input.GetAxisRaw ("Vertical");
 			stick_lr = Input.GetAxisRaw ("Horizontal");
-			// Up wins over down when both are held, and a flag is only cleared when neither
-			// direction is held.
+			// Up wins over down when both are held, and the other direction's flag is cleared.
 			if( Input.GetKey (KeyCode.Keypad8) || Input.GetKey (KeyCode.W) || Input.GetKey (KeyCode.UpArrow) || Input.GetKey (KeyCode.JoystickButton8) )
 			{
 				menu_up = true;
+				menu_down = false;
 			}
 			else if( Input.GetKey (KeyCode.Keypad2) || Input.GetKey (KeyCode.S) || Input.GetKey (KeyCode.X) || Input.GetKey (KeyCode.DownArrow) || Input.GetKey (KeyCode.JoystickButton10) )
 			{
 				menu_down = true;
+				menu_up = false;
 			}
 			else
 			{
 				menu_up = false;
 				menu_down = false;
 			}
-			// Same rule as vertical: left wins over right, and both clear together only when
-			// neither is held.
+			// Same rule as vertical: left wins over right.
 			if( Input.GetKey (KeyCode.Keypad4) || Input.GetKey (KeyCode.A) || Input.GetKey (KeyCode.LeftArrow) || Input.GetKey (KeyCode.JoystickButton11) )
 			{
 				menu_left = true;
+				menu_right = false;
 			}
 			else if( Input.GetKey (KeyCode.Keypad6) || Input.GetKey (KeyCode.D) || Input.GetKey (KeyCode.RightArrow) || Input.GetKey (KeyCode.JoystickButton9) )
 			{
 				menu_right = true;
+				menu_left = false;
 			}
 			else
 			{
