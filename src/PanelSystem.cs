@@ -109,8 +109,8 @@ public class PanelSystem : MonoBehaviour {
 					// For example, on a 1280-wide screen, a 400-wide panel at ztsc 1 with mts = 50
 					// sits at x = (1280 - 400) / 100 * 50 = 440. Y is negated so that positive
 					// values move the panel down.
-					cs3.anchoredPosition = new Vector2((((float)Screen.width - cs3.sizeDelta.x * ztsc) / 100) * mts,
-					                                   -((((float)Screen.height - cs3.sizeDelta.y * ztsc) / 100) * mty));
+					cs3.anchoredPosition = new Vector2(((Screen.width - cs3.sizeDelta.x * ztsc) / 100) * mts,
+					                                   -(((Screen.height - cs3.sizeDelta.y * ztsc) / 100) * mty));
 				}
 				save_width = Screen.width;
 				save_height = Screen.height;
@@ -266,7 +266,7 @@ public class PanelSystem : MonoBehaviour {
 
 		// val is the HP percentage, and it also sets the bar width in units. If hpmax is 0, the
 		// result is infinity or NaN.
-		float val = ((float)hp / (float)hpmax) * 100;
+		float val = ((float)hp / hpmax) * 100;
 		
 		GameObject ss2 = transform.Find("icon" + pos + "_" + icon).gameObject;
 
@@ -344,7 +344,7 @@ public class PanelSystem : MonoBehaviour {
 		int icon = position_id / 4;
 		int pos =  position_id % 4;
 
-		float val = ((float)hp / (float)hpmax) * 100;
+		float val = ((float)hp / hpmax) * 100;
 		
 		GameObject ss2 = transform.Find("iconm" + pos + "_" + icon).gameObject;
 
@@ -646,7 +646,6 @@ public class PanelSystem : MonoBehaviour {
 	public void initGPGet(string var) {
 		GameObject ss2 = transform.Find("Text").gameObject;
 		Text txt2 = ss2.GetComponent<Text>();
-		txt2 = ss2.GetComponent<Text>();
 		txt2.text = var;
 	}
 }

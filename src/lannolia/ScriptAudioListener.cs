@@ -11,7 +11,7 @@ namespace lannolia
 		/// </summary>
 		public static void setObj( GameObject obj )
 		{
-			if( meobj ) ((AudioListener)meobj.GetComponent<AudioListener>()).enabled = false;
+			if( meobj ) meobj.GetComponent<AudioListener>().enabled = false;
 			meobj = obj;
 			AudioListener al = meobj.GetComponent<AudioListener>();
 			al.enabled = true;
@@ -22,8 +22,7 @@ namespace lannolia
 		}
 		public static void setSwitch( bool flag )
 		{
-			GameObject obj = meobj;
-			if( obj == null ) return;
+			if( meobj == null ) return;
 
 			AudioListener liAudioLsn = meobj.GetComponent<AudioListener>();
 			if( flag ) liAudioLsn.enabled = true;

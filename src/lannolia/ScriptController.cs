@@ -212,14 +212,14 @@ namespace lannolia
 		/// </summary>
 		public static float getPixCurX( int screen_w )
 		{
-			float tmp = (float)cursor_x / (float)Screen.width;
-			tmp *= (float)screen_w;
+			float tmp = (float)cursor_x / Screen.width;
+			tmp *= screen_w;
 			return( tmp );
 		}
 		public static float getPixCurY( int screen_h )
 		{
-			float tmp = (float)cursor_y / (float)Screen.height;
-			tmp *= (float)screen_h;
+			float tmp = (float)cursor_y / Screen.height;
+			tmp *= screen_h;
 			return( tmp );			
 		}
 		public static Camera getCamera()
