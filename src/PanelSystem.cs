@@ -59,7 +59,7 @@ public class PanelSystem : MonoBehaviour {
 		// clear save_width to force a recompute on the next frame.
 		if (save_width != Screen.width || save_height != Screen.height) {
 			    float ztsc;
-			    float mts;
+			    float mtx;
 			    float mty;
 
 				// Portrait (tate) scales the 720-wide design to the screen width and uses the
@@ -75,14 +75,14 @@ public class PanelSystem : MonoBehaviour {
 					} else if (this.name == "PanelCG") {
 						ztsc = (float)Screen.width / 2048;
 					}
-					mts = tate_perX;
+					mtx = tate_perX;
 					mty = tate_perY;
 				} else {
 					ztsc = (float)Screen.width / PanelSystem.SCREEN_WIDTH;
 					if (this.name == "PanelCG") {
 						ztsc = (float)Screen.height / 2048;
 					}
-					mts = yoko_perX;
+					mtx = yoko_perX;
 					mty = yoko_perY;
 				}
 
@@ -105,11 +105,11 @@ public class PanelSystem : MonoBehaviour {
 						cs3.sizeDelta = new Vector2(PanelSystem.SCREEN_WIDTH, PanelSystem.SCREEN_HEIGHT);
 					}
 				} else {
-					// mts and mty are percentages of the free space left beside the scaled panel.
-					// For example, on a 1280-wide screen, a 400-wide panel at ztsc 1 with mts = 50
+					// mtx and mty are percentages of the free space left beside the scaled panel.
+					// For example, on a 1280-wide screen, a 400-wide panel at ztsc 1 with mtx = 50
 					// sits at x = (1280 - 400) / 100 * 50 = 440. Y is negated so that positive
 					// values move the panel down.
-					cs3.anchoredPosition = new Vector2(((Screen.width - cs3.sizeDelta.x * ztsc) / 100) * mts,
+					cs3.anchoredPosition = new Vector2(((Screen.width - cs3.sizeDelta.x * ztsc) / 100) * mtx,
 					                                   -(((Screen.height - cs3.sizeDelta.y * ztsc) / 100) * mty));
 				}
 				save_width = Screen.width;
@@ -416,16 +416,16 @@ public class PanelSystem : MonoBehaviour {
 
 	public void setCharaText(string var) {
 		string name;
-		string filename;
+		string mess;
 		string[] ss = var.Split("\t"[0]);
 		name = ss[0];
-		filename = ss[1];
+		mess = ss[1];
 		
 		// The first field is the name of the child object to write to, so it must exist under this
 		// panel.
 		GameObject ss2 = transform.Find(name).gameObject;
 		Text txt2 = ss2.GetComponent<Text>();
-		txt2.text = lannolia.ScriptLocalize.getWord(filename);
+		txt2.text = lannolia.ScriptLocalize.getWord(mess);
 	}
 
 
@@ -440,17 +440,17 @@ public class PanelSystem : MonoBehaviour {
     
 	public void setLog(string var) {
 		int position_id;
-		string filename;
+		string mess;
 		string[] ss = var.Split("\t"[0]);
 		int.TryParse(ss[0], out position_id);
-		filename = ss[1];
+		mess = ss[1];
 		if (position_id < 0 || 12 < position_id) {
 			return;
 		}
 		GameObject ss2 = transform.Find("line_" + position_id).gameObject;
 		Text txt2 = ss2.GetComponent<Text>();
 		// Log lines are shown as given, without being passed through ScriptLocalize.
-		txt2.text = filename;
+		txt2.text = mess;
 	}
 
 

@@ -24,9 +24,9 @@ namespace lannolia
 		{
 			if( meobj == null ) return;
 
-			AudioListener liAudioLsn = meobj.GetComponent<AudioListener>();
-			if( flag ) liAudioLsn.enabled = true;
-			else liAudioLsn.enabled = false;
+			AudioListener al = meobj.GetComponent<AudioListener>();
+			if( flag ) al.enabled = true;
+			else al.enabled = false;
 		}
 	}
 };
